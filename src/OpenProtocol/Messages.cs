@@ -198,6 +198,10 @@ namespace OpenProtocol
     public MID0030_JobIdRequest_Rev1() : base(30, 1) {}
   }
 
+  public class MID0030_JobIdRequest_Rev2 : OpMessage {
+    public MID0030_JobIdRequest_Rev2() : base(30, 2) {}
+  }
+
   public class MID0031_JobIdReply_Rev1 : OpMessage {
     public MID0031_JobIdReply_Rev1() : base(31, 1) {}
 

@@ -185,7 +185,7 @@ public class SequenceListView : ListView
             // Use italic font for comments
             if (AssignedSequence != null &&
                 AssignedSequence.Entries.Count > e.ItemIndex
-                && AssignedSequence.Entries[e.ItemIndex].EntryType == OpenProtocolTester.ISequenceEntry.EntryTypes.Comment
+                && AssignedSequence.Entries[e.ItemIndex].EntryType == OpenProtocolTester.SequenceEntryTypes.Comment
                 && e.ColumnIndex > 0)
             {
                 fontStyle = FontStyle.Italic;

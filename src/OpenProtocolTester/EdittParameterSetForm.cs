@@ -303,6 +303,7 @@ namespace OpenProtocolTester
         /// <summary>
         /// Gets or sets the context to be used for entry execution (shared instance between all sequences running)
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public SequenceContext Context { get; set; }
 
         /// <summary>

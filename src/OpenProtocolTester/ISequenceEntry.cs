@@ -4,7 +4,8 @@ namespace OpenProtocolTester
     {
         Label,
         Instruction,
-        Branch
+        Branch,
+        Comment
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace OpenProtocolTester
     using System.Windows.Forms;
 
     using OpenProtocol;
-    using OpenProtocol.MicroTorque;
 
     using System.Windows.Forms.Design;
 
@@ -36,9 +35,9 @@ namespace OpenProtocolTester
                                                                      typeof(MID0150_IdentifierDownloadRequest_Rev1),
                                                                      typeof(MID0157_ResetAllIdentifiers_Rev1), 
                                                                      typeof(MID0200_SetExternallyMonitoredRelays_Rev1),
-                                                                     typeof(MID0224_SetDigitalInputFunction_Rev1),
-                                                                     typeof(MID0225_ResetDigitalInputFunction_Rev1), 
-                                                                     typeof(MID2500_TighteningProgramDownload_Rev1)
+                                                                     typeof(MicroTorque.MID0224_SetDigitalInputFunction_Rev1),
+                                                                     typeof(MicroTorque.MID0225_ResetDigitalInputFunction_Rev1), 
+                                                                     typeof(MicroTorque.MID2500_TighteningProgramDownload_Rev1)
                                                                  };
 
         /// <summary>

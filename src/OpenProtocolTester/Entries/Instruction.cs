@@ -149,6 +149,14 @@ namespace OpenProtocolTester.Entries
         public bool WaitState { get; set; }
 
         /// <summary>
+        /// Starts from a defined function, so that a new entry can be saved.
+        /// </summary>
+        public WaitInputState()
+        {
+            WaitFunction = MicroTorque.InputFunctions.StartTightening;
+        }
+
+        /// <summary>
         /// Only checks states already reported to the context; if this function has never been
         /// reported, it throws at once instead of waiting out the timeout.
         /// </summary>
@@ -176,6 +184,11 @@ namespace OpenProtocolTester.Entries
 
         [Description("Specifies which state of 'WaitFunction' to wait for, true = HIGH, false = LOW.")]
         public bool WaitState { get; set; }
+
+        public WaitRelayState()
+        {
+            WaitFunction = MicroTorque.RelayFunctions.Ready;
+        }
 
         public override bool Execute(Sequence sequence)
         {

@@ -1,0 +1,4 @@
+using Xunit;
+
+// The tests open windows and sockets; they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -105,7 +105,18 @@ namespace Controller
                     byte[] data = pending.Take(length).ToArray();
                     pending.RemoveRange(0, length);
                     Console.WriteLine("RX " + Encoding.ASCII.GetString(data).TrimEnd('\0'));
-                    this.Answer(Decode(data));
+                    OpMessage request = OpMessageFactory.DecodeMessage(data, typeof(OpMessage));
+                    try
+                    {
+                        request = Decode(data);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Invalid data: " + ex.Message);
+                        this.Nack(request.Header.MID, ErrorInvalidData);
+                        continue;
+                    }
+                    this.Answer(request);
                 }
             }
         }
@@ -301,7 +312,7 @@ namespace Controller
                     this.Send(new MID0031_JobIdReply_Rev2() { JobCount = this.m_jobIds.Length, JobIdList = this.m_jobIds });
                     return true;
                 case 41:
-                    this.Send(new MID0041_ToolDataReply_Rev5() { ToolSerialNumber = "STANDIN0001", ToolModel = "Stand-in tool", ControllerSerialNumber = "STANDIN", NumberOfTightenings = 0 });
+                    this.Send(new MID0041_ToolDataReply_Rev5() { ToolSerialNumber = "STANDIN0001", ToolModel = "STANDIN", ControllerSerialNumber = "STANDIN", NumberOfTightenings = 0 });
                     return true;
                 case 81:
                     this.Send(new MID0081_ReadTimeReply_Rev1() { Time = (DateTime.Now + this.m_clockOffset).ToString("yyyy-MM-dd:HH:mm:ss") });

@@ -104,17 +104,20 @@ namespace OpenProtocolTester
         /// </summary>
         public void Disconnect()
         {
-            this.m_stream = null;
-            if (this.m_keepAliveTimer != null)
+            lock (this.m_sendLock)
             {
-                this.m_keepAliveTimer.Dispose();
-                this.m_keepAliveTimer = null;
-            }
+                this.m_stream = null;
+                if (this.m_keepAliveTimer != null)
+                {
+                    this.m_keepAliveTimer.Dispose();
+                    this.m_keepAliveTimer = null;
+                }
 
-            if (this.m_client != null)
-            {
-                this.m_client.Close();
-                this.m_client = null;
+                if (this.m_client != null)
+                {
+                    this.m_client.Close();
+                    this.m_client = null;
+                }
             }
         }
 

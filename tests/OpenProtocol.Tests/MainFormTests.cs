@@ -46,11 +46,16 @@ namespace OpenProtocol.Tests
             get { return this.m_form.Field<LogForm>("m_logForm").Find<TextBox>("txtLog").Text; }
         }
 
+        private object AddEntry(Type type)
+        {
+            this.m_form.Find<ComboBox>("cboEntryType").SelectedIndex = Array.IndexOf(Sequence.EntryTypes, type);
+            this.m_form.Press("btnAddEntry");
+            return this.m_form.Find<PropertyGrid>("pgEntry").SelectedObject;
+        }
+
         private T AddEntry<T>() where T : SequenceEntry
         {
-            this.m_form.Find<ComboBox>("cboEntryType").SelectedIndex = Array.IndexOf(Sequence.EntryTypes, typeof(T));
-            this.m_form.Press("btnAddEntry");
-            return (T)this.m_form.Find<PropertyGrid>("pgEntry").SelectedObject;
+            return (T)this.AddEntry(typeof(T));
         }
 
         [Fact]
@@ -74,8 +79,7 @@ namespace OpenProtocol.Tests
 
             foreach (Type type in Sequence.EntryTypes)
             {
-                this.m_form.Find<ComboBox>("cboEntryType").SelectedIndex = Array.IndexOf(Sequence.EntryTypes, type);
-                this.m_form.Press("btnAddEntry");
+                this.AddEntry(type);
             }
             Assert.Equal(Sequence.EntryTypes, this.Selected.Entries.Select(x => x.GetType()));
 
@@ -164,8 +168,7 @@ namespace OpenProtocol.Tests
             this.m_form.Press("btnNewSequence");
             foreach (Type type in Sequence.EntryTypes)
             {
-                this.m_form.Find<ComboBox>("cboEntryType").SelectedIndex = Array.IndexOf(Sequence.EntryTypes, type);
-                this.m_form.Press("btnAddEntry");
+                this.AddEntry(type);
             }
             ((SendMessage)this.Selected.Entries[0]).Message = new MicroTorque.MID0224_SetDigitalInputFunction_Rev1() { DigitalInputFunction = MicroTorque.InputFunctions.ExternalMonitored2 };
             ((WaitRelayState)this.Selected.Entries[4]).WaitFunction = MicroTorque.RelayFunctions.ExternalMonitored10;

@@ -134,9 +134,9 @@ namespace OpenProtocolTester
                     throw new InvalidOperationException(string.Format("Cannot send MID {0:D4}: not connected to a controller.", message.Header.MID));
                 }
 
-                this.m_stream.Write(data, 0, data.Length);
                 this.m_roundTripTimer.Restart();
                 this.m_awaitingReply = true;
+                this.m_stream.Write(data, 0, data.Length);
                 this.m_keepAliveTimer.Change(KeepAliveInterval, Timeout.Infinite);
             }
 

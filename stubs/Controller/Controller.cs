@@ -57,6 +57,7 @@ namespace Controller
             {
                 using (TcpClient client = listener.AcceptTcpClient())
                 {
+                    client.NoDelay = true;
                     Console.WriteLine("Client connected");
                     try
                     {

@@ -288,7 +288,7 @@ namespace OpenProtocol
   public class MID0038_SelectJob_Rev1 : OpMessage {
     public MID0038_SelectJob_Rev1() : base(38, 1) {}
 
-    [ParseInfo(1, 3, ParseInfoAttribute.ContentType.Integer)]
+    [ParseInfo(1, 2, ParseInfoAttribute.ContentType.Integer)]
     public int JobId { get; set; }
 
   }

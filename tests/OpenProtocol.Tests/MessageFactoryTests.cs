@@ -20,6 +20,9 @@ namespace OpenProtocol.Tests
             Assert.Equal(18, message.Header.MID);
             Assert.Equal(23, message.Header.Length);
             Assert.Equal(7, message.ParameterSetId);
+
+            // Revision 1 of MID 0038 carries a two-digit job id.
+            Assert.Equal("002200380010        05\0", Text(OpMessageFactory.EncodeMessage(new MID0038_SelectJob_Rev1() { JobId = 5 })));
         }
 
         [Fact]

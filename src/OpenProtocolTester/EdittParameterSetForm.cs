@@ -497,7 +497,7 @@ namespace OpenProtocolTester
                         {
                             if (exec.Execute(this))
                             {
-                                index = this.EntryIndex + 1;
+                                index = index + 1;
                             }
                         }
                         catch (OpenProtocolTester.Exceptions.EntryExecutionException ex)
@@ -519,7 +519,7 @@ namespace OpenProtocolTester
                             }
                             else
                             {
-                                index = this.EntryIndex + 1;
+                                index = index + 1;
                             }
                         }
 
@@ -527,7 +527,7 @@ namespace OpenProtocolTester
                     }
                     else
                     {
-                        index = this.EntryIndex + 1;
+                        index = index + 1;
                     }
                 }
 

@@ -490,9 +490,7 @@ namespace OpenProtocolTester
 
                 // Forcibly remove entries.
                 this.listViewLog.BeginUpdate();
-                // The >= test trims one row below the new depth: lowering it to 50 with 100 rows
-                // leaves 49, and the next logged message brings the list back to 50.
-                while (listViewLog.Items.Count >= HistoryDepth)
+                while (listViewLog.Items.Count > HistoryDepth)
                     this.listViewLog.Items.RemoveAt(0);
                 this.listViewLog.EndUpdate();
             }            

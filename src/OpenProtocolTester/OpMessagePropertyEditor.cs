@@ -87,6 +87,8 @@ namespace OpenProtocolTester
                 {
                     value = form.EditObject;
                 }
+
+                form.Dispose();
             }
 
             return value;

@@ -84,6 +84,17 @@ namespace OpenProtocol.Tests
         }
 
         [Fact]
+        public void EntriesThatDoNotExecuteAreSkippedOnce()
+        {
+            this.Receive("002400050010        0018\0");
+            Sequence sequence = this.Start(new Label(), new Label(), new ExpectAcknowledge() { AcknowledgeMID = 18 });
+            var cycle = new Thread(() => sequence.ExecuteCycle()) { IsBackground = true };
+            cycle.Start();
+            Assert.True(cycle.Join(5000));
+            Assert.Equal(Sequence.SequenceStates.Finished, sequence.State);
+        }
+
+        [Fact]
         public void DelaysWaitTheirDurationAndOtherEntriesTimeOut()
         {
             Sequence sequence = this.Start(new Delay() { Duration = 100 }, new ExpectMessage() { ExpectMID = 11, Timeout = 100 });

@@ -33,10 +33,7 @@ namespace OpenProtocol
         MID0067_UploadTighteningResultList = 67,
         MID0070_AlarmSubscribe = 70,
         MID0071_Alarm = 71,
-        /// <summary>
-        /// The enum name's number differs from its value, which is 72; code compares by value.
-        /// </summary>
-        MID0070_AlarmAcknowledge = 72,
+        MID0072_AlarmAcknowledge = 72,
         MID0073_AlarmUnSubscribe = 73,
         MID0074_AlarmAcknowledgedOnController = 74,
         MID0076_AlarmStatus = 76,

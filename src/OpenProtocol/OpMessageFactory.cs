@@ -196,7 +196,6 @@ namespace OpenProtocol
             else if (value.GetType().IsEnum
                 && (parseInfo.Content == ParseInfoAttribute.ContentType.Integer || parseInfo.Content == ParseInfoAttribute.ContentType.ParameterizedInteger))
             {
-                int intValue = (int)Convert.ChangeType(value, typeof(int));
                 valueStr = ((int)value).ToString();
             }
             else

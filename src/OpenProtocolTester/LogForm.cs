@@ -172,7 +172,7 @@ namespace OpenProtocolTester
                 message = OpMessageFactory.DecodeMessage(messageData, typeof(OpMessage));
 
                 // Skip all Keep Alive (MID 9999) messages if desired.
-                if (message.Header.MID == 9999 && !this.chkLogKeepAlive.Checked)
+                if (message.Header.MID == (int)MessageId.MID9999_KeepAlive && !this.chkLogKeepAlive.Checked)
                     return;
 
                 // Stored now so the row keeps the header-level object even if the typed decode

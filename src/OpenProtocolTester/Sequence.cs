@@ -47,8 +47,7 @@ namespace OpenProtocolTester
         /// </summary>
         public void ProcessRxMessage(OpMessage message)
         {
-            OpenProtocol.MessageId mid = (OpenProtocol.MessageId)message.Header.MID;
-            switch (mid)
+            switch ((MessageId)message.Header.MID)
             {
                 case MessageId.MID0217_RelayFunction:
                     OpenProtocol.MicroTorque.MID0217_RelayFunction_Rev1 relayMsg = message as OpenProtocol.MicroTorque.MID0217_RelayFunction_Rev1;
